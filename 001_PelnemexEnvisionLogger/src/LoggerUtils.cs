@@ -229,7 +229,7 @@ namespace Pelnemex.EnvisionLogger
                     archive.Path = Path.Combine(myFileInfo.DirectoryName, archiveName);
                     archive.AddFileToArchive(targetFile);
                     Pelnemex.EnvisionZip.Enum.Error error = archive.Create();
-                    if (error == Pelnemex.EnvisionZip.Enum.Error.eNONE)
+                    if (error == Pelnemex.EnvisionZip.Enum.Error.Success)
                     {
                         returnValue = true;
                     }

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.IO;
 using System.Text;
 using System.ComponentModel;
-using ZaldaTorZip;
 namespace Pelnemex.EnvisionLogger
 {
 	#region TextProcessLogger class
@@ -263,7 +262,7 @@ namespace Pelnemex.EnvisionLogger
 			set 
 			{ 
 				// Values above 100 are clamped to 100 and values below 1 are clamped to 1.
-				if ( value > MIN_FILE_SIZE && value <= MAX_FILE_SIZE )
+				if ( value >= MIN_FILE_SIZE && value <= MAX_FILE_SIZE )
 				{
 					this.maxFileSize = value;
 				} 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Text;
 
-using Pelnemex.EnvisionLogger.Enum;
+using static Pelnemex.EnvisionLogger.Enum;
 
 namespace Pelnemex.EnvisionLogger
 {

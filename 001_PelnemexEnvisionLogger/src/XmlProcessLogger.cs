@@ -231,7 +231,7 @@ namespace Pelnemex.EnvisionLogger
 			{
 				// The size is kept between 1 and 100. Values above 100 are clamped to 100 and
 				// values below 1 are clamped to 1. The default is 5.
-				if (value > MIN_FILE_SIZE && value <= MAX_FILE_SIZE)
+				if (value >= MIN_FILE_SIZE && value <= MAX_FILE_SIZE)
 				{
 					maxFileSize = value;
 				}
