@@ -4,9 +4,8 @@ namespace Envision
     using System.Collections;
     using System.Runtime.InteropServices;
     using System.IO;
-    using OCREnum;
+    using static Envision.OCREnum;
     using Microsoft.Win32; 
-	using AdEnvLog;
  
 #pragma warning disable 1591
 

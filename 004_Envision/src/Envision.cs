@@ -2,23 +2,6 @@ using System;
 using System.Management;
 using System.Runtime.InteropServices;
 using System.Xml.XPath;
-using AdTNG_OCR;
-using Envision.Adapters;
-using ImageProcessing;
-using ImageProcessingActions;
-using ImageProcessor;
-using ImagingSDKServices;
-using AdTNG_ImageProcessor;
-using AdTNG_Shared;
-using AdTNG_Drawing;
-using AdTNG_Imaging;
-using OCREnum = AdTNG_OCR.Enum;
-using ImgEnum = AdTNG_Imaging.Enum;
-using ShEnum = AdTNG_Shared.Enum;
-using BOEnum = AdTNG_ImageProcessor.ProcessingBO.Enum;
-using OptimalReader;
-using ImagingTechnology;
-using ImagingSDKAdapter;
 
 namespace Envision
 {/// <summary>

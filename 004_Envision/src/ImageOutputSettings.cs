@@ -3,7 +3,7 @@ namespace Envision
 	using System;
 
 	using Envision;
-	using OCREnum;
+	using static Envision.OCREnum;
 	using System.Runtime.InteropServices;
 
 	/// <summary>

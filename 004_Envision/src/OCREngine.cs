@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using PelnemexTNG.Engine;
 using IProPlus;
 
 namespace Envision
@@ -211,6 +210,8 @@ namespace Envision
 			try
 			{
 			    CaptureEngineObj = new IProPlus.Engine();
+				CaptureEngineObj.WorkflowError += OnWorkflowError;
+				CaptureEngineObj.ProgressEx += OnProgressEx;
 			}
 			catch(System.Exception)
 			{

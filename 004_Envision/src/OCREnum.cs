@@ -737,6 +737,24 @@ namespace Envision
 			/// </summary>
 			[Description("Unknown document status")]
 			OCRERR_UNKNOWN_DOCUMENT_STATUS = unchecked((int)0x80050029),
+
+			/// <summary>
+			/// The image output type and compression do not fit together.
+			/// </summary>
+			[Description("Invalid image output settings")]
+			OCRERR_INVALID_IMAGE_OUTPUT_SETTINGS = unchecked((int)0x8005002A),
+
+			/// <summary>
+			/// The input file or the output folder is missing, or they could not be paired.
+			/// </summary>
+			[Description("Invalid input or output files")]
+			OCRERR_INVALID_INPUT_OUTPUT_FILES = unchecked((int)0x8005002B),
+
+			/// <summary>
+			/// The input file is not of the type the operation needs.
+			/// </summary>
+			[Description("Invalid input file type")]
+			OCRERR_INVALID_INPUT_FILE_TYPE = unchecked((int)0x8005002C),
 		}
 
 		/// <summary>

@@ -237,7 +237,7 @@ namespace Envision
         {
             get
             {
-                return OCREnum.OCRError.OCRERR_UNKNOWN_DOCUMENT_STATUS;
+                return OCREnum.OCRError.OCRERR_INVALID_INPUT_FILE_TYPE;
             }
         }
 

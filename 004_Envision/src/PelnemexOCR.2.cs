@@ -4,11 +4,7 @@ using System.IO;
 using System.Xml.Schema;
 using System.Windows.Forms;
 
-using Envision.BLEngine;
-using Envision.DataObjects;
 using Envision.Wrappers;
-using Envision.Util;
-using ErrorLibrary;
 using IProPlus;
 using PelnemexAPI=ObneTor;
 using Envision;
@@ -30,9 +26,9 @@ namespace Envision
         /// <returns>int</returns>
         public int IsSearchableDocument(String pdfFilePath, string pdfSecurityPassword)
         {
-            // Stays Undetermined when the file does not exist or the wrapper throws. Callers
+            // Stays Unknown when the file does not exist or the wrapper throws. Callers
             // receive the SearchablePDFState value cast to int.
-            int returnValue = (int)Envision.Wrappers.TNGWrapper.SearchablePDFState.Undetermined;
+            int returnValue = (int)Envision.Wrappers.TNGWrapper.SearchablePDFState.Unknown;
             TNGWrapper objTNGWrapper = null;
             
             try
@@ -390,7 +386,7 @@ namespace Envision
                                 if (null != ScansoftEngine)
                                 {
 
-                                    if (OCREnum.RecognitionModuleAvailabilityState.RecModAvailable == ScansoftEngine.IsRecognitionModuleAvailable(envZone.ZoneRecognitionModule))
+                                    if (OCREnum.RecognitionModuleStatus.Available == ScansoftEngine.IsRecognitionModuleAvailable(envZone.ZoneRecognitionModule))
                                     {
                                         // The page is passed by ref, so the engine call may
                                         // replace the caller's Page reference.

@@ -6,8 +6,6 @@ using System.IO;
 using System.Threading;
 using System.Runtime.InteropServices;
 using Envision.OCRExceptionClasses;
-using Envision.SettingsClass;
-using Envision.SecurityClasses.FileInfoClasses;
 using IProPlus;
 using Envision.Wrappers;
 using EnvisionLogger = Pelnemex.EnvisionLogger;
@@ -38,8 +36,8 @@ namespace Envision
 			int pageCount = 0;
 			// These opening log calls pass empty fields with the header flag set, so each run's
 			// entries begin with a header record.
-			WriteToDocumentLog(System.DateTime.Now, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, true, EnvisionLogger.Enum.LogEventType.StandardEvent);
-            WriteToProcessLog(System.DateTime.Now, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, true, EnvisionLogger.Enum.LogEventType.StandardEvent);
+			WriteToDocumentLog(System.DateTime.Now, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, true, EnvisionLogger.Enum.LogEventType.NormalEvent);
+            WriteToProcessLog(System.DateTime.Now, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, true, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 			OCREnum.RecognizableFileTypes documentType = OCREnum.RecognizableFileTypes.UNKNOWN;
 			OCREnum.ProcessingFileType processingType = OCREnum.ProcessingFileType.UNKNOWN;
@@ -149,7 +147,7 @@ namespace Envision
                                         // With the image-only document type, an input that already
                                         // has searchable text is rejected instead of being
                                         // rasterised again.
-                                        if ((this.Settings.DocumentProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == OCREnum.SearchableDocumentState.Yes))
+                                        if ((this.Settings.DocumentProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == TNGWrapper.SearchablePDFState.Yes))
                                         {
                                             throw new GeneralOCRException(OCREnum.OCRError.OCRERR_DOC_PROC_IMG_ONLY_SET);
                                         }
@@ -165,7 +163,7 @@ namespace Envision
                                         {
                                             throw new GeneralOCRException(OCREnum.OCRError.OCRERR_PDF_PROC_DISABLED);
                                         }
-                                        if ((this.Settings.PdfProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == OCREnum.SearchableDocumentState.Yes))
+                                        if ((this.Settings.PdfProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == TNGWrapper.SearchablePDFState.Yes))
                                         {
                                             throw new GeneralOCRException(OCREnum.OCRError.OCRERR_PDF_PROC_IMG_ONLY_SET);
                                         }
@@ -333,8 +331,8 @@ namespace Envision
                                     {
 
 
-                                        WriteToDocumentLog(System.DateTime.Now, "Detecting Document File Type", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                        WriteToProcessLog(System.DateTime.Now, "Detecting Document File Type", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                        WriteToDocumentLog(System.DateTime.Now, "Detecting Document File Type", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                        WriteToProcessLog(System.DateTime.Now, "Detecting Document File Type", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
                                         di.FileType = DocumentDetector.getInstance.DetectDocumentType(di.Folder, di.FileName);
@@ -342,8 +340,8 @@ namespace Envision
 
 
 
-                                        WriteToDocumentLog(System.DateTime.Now, "Document File Type: " + OCRUtil.GetInstance.GetDescription(di.FileType), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                        WriteToProcessLog(System.DateTime.Now, "Document File Type: " + OCRUtil.GetInstance.GetDescription(di.FileType), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                        WriteToDocumentLog(System.DateTime.Now, "Document File Type: " + OCRUtil.GetInstance.GetDescription(di.FileType), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                        WriteToProcessLog(System.DateTime.Now, "Document File Type: " + OCRUtil.GetInstance.GetDescription(di.FileType), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                         // An unknown file type or processing type goes to the
                                         // not-supported error at the end of this block.
                                         if ((di.FileType != OCREnum.RecognizableFileTypes.UNKNOWN) && (di.ProcessingFileType != OCREnum.ProcessingFileType.UNKNOWN))
@@ -364,7 +362,7 @@ namespace Envision
                                                             {
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_DOC_PROC_DISABLED);
                                                             }
-                                                            if ((this.Settings.DocumentProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == OCREnum.SearchableDocumentState.Yes)&&(!Settings.PdfOutputSettings.OutputAsImageOnlyPdf))
+                                                            if ((this.Settings.DocumentProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == TNGWrapper.SearchablePDFState.Yes)&&(!Settings.PdfOutputSettings.OutputAsImageOnlyPdf))
                                                             {
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_DOC_PROC_IMG_ONLY_SET);
                                                             }
@@ -380,7 +378,7 @@ namespace Envision
                                                             {
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_PDF_PROC_DISABLED);
                                                             }
-                                                            if ((this.Settings.PdfProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == OCREnum.SearchableDocumentState.Yes)&&(!Settings.PdfOutputSettings.OutputAsImageOnlyPdf))
+                                                            if ((this.Settings.PdfProcessing.DocumentType == OCREnum.DocumentType.ImageOnly) && (pdfIproPlus.IsSearchableDocument(di.Path, di.PDFPassword) == TNGWrapper.SearchablePDFState.Yes)&&(!Settings.PdfOutputSettings.OutputAsImageOnlyPdf))
                                                             {
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_PDF_PROC_IMG_ONLY_SET);
                                                             }
@@ -395,18 +393,18 @@ namespace Envision
                                                 CallPerformanceMonitor(PelnemexPerformanceMonitor.PelnemexPerfomanceMonitorFunction.STATUS_UPDATE, 0);
 
                                                 //------MODIFICATION 1230 ---- Flattening output as image PDF may delete all annotations
-                                                if (di.FileType == OCREnum.RecognizableFileTypes.PDF_OR_FDF) //implies the the file is PDF
+                                                if (di.FileType == OCREnum.RecognizableFileTypes.PDF) //implies the the file is PDF
                                                 {
 
-                                                    WriteToDocumentLog(System.DateTime.Now, "Detecting PDF Annotations", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                    WriteToProcessLog(System.DateTime.Now, "Detecting PDF Annotations", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                    WriteToDocumentLog(System.DateTime.Now, "Detecting PDF Annotations", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                    WriteToProcessLog(System.DateTime.Now, "Detecting PDF Annotations", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                     if (pdfIproPlus != null)
                                                     {
                                                         if (pdfIproPlus.DetectAnnotations(di.Path, di.PDFPassword))
                                                         {
-                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Annotations Found - Flattening", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "PDF Annotations Found - Flattening", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Annotations Found - Flattening", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "PDF Annotations Found - Flattening", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                             //At this point, its the expensive PDF file, and its output will have annotations removed since in the next step, we flatten it
 
                                                             ImageOutputSettings tempIos = new ImageOutputSettings();
@@ -483,8 +481,8 @@ namespace Envision
                                                             // image-only checks cannot reject it.
                                                             if (OutputToImage(di.Path, flatingPath, di.PDFPassword) == ((int)OCREnum.OCRError.SUCCESS))
                                                             {
-                                                                WriteToDocumentLog(System.DateTime.Now, "Flattening Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Flattening Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Flattening Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Flattening Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 //We have taken the master PDF and converted it to something we can re-process.
                                                                 di.Path = flatingPath;
                                                                 // A rasterised TIFF has no PDF password, so it is
@@ -500,16 +498,16 @@ namespace Envision
                                                             {
                                                                 // If flattening fails, it is only logged, and the
                                                                 // original PDF with its annotations is processed.
-                                                                WriteToDocumentLog(System.DateTime.Now, "Flattening Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Flattening Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Flattening Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Flattening Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                             }
                                                             //Restore the original image output settings
                                                             this.Settings.ImageOutputSettings = originalIosSettings;
                                                         }
                                                         else
                                                         {
-                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Annotations Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "PDF Annotations Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Annotations Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "PDF Annotations Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         }
 
                                                     }
@@ -521,22 +519,22 @@ namespace Envision
 
 
                                                 // Lets set up the linearization
-                                                if (di.FileType == OCREnum.RecognizableFileTypes.PDF_OR_FDF)
+                                                if (di.FileType == OCREnum.RecognizableFileTypes.PDF)
                                                 {
 
 
-                                                    WriteToDocumentLog(System.DateTime.Now, "Detecting PDF Linearization", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                    WriteToProcessLog(System.DateTime.Now, "Detecting PDF Linearization", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                    WriteToDocumentLog(System.DateTime.Now, "Detecting PDF Linearization", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                    WriteToProcessLog(System.DateTime.Now, "Detecting PDF Linearization", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                     switch (DetectLinearization(di.Path, di.PDFPassword))
                                                     {
                                                         case TNGWrapper.LinearizedPdfState.Yes:
-                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Found - Removing", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "PDF Linearization Found - Removing", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Found - Removing", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "PDF Linearization Found - Removing", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                             di.IsLinearizedPdf = true;
                                                             break;
                                                         case TNGWrapper.LinearizedPdfState.No:
-                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "PDF Linearization Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "PDF Linearization Not Found", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                             di.IsLinearizedPdf = false;
                                                             break;
                                                         case TNGWrapper.LinearizedPdfState.Unknown:
@@ -551,8 +549,8 @@ namespace Envision
                                                     string tempPath = String.Empty;
                                                     if (LinearizePdf(di.Path, di.PDFPassword, dout.Folder, false, out tempPath))
                                                     {
-                                                        WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Removed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "PDF Linearization Removed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Removed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "PDF Linearization Removed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         di.Path = tempPath;
                                                     }
                                                     else
@@ -571,8 +569,8 @@ namespace Envision
                                                 //  This is the part where we start recognition
                                                 // We clear the pages left from the previous document
 
-                                                WriteToDocumentLog(System.DateTime.Now, "Document Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                WriteToProcessLog(System.DateTime.Now, "Document Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false,EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                WriteToDocumentLog(System.DateTime.Now, "Document Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                WriteToProcessLog(System.DateTime.Now, "Document Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false,EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                 // The engine keeps one document at a time. Clearing
                                                 // it drops the previous input's pages before this
@@ -582,14 +580,14 @@ namespace Envision
                                                 //We create a new document
                                                 ScansoftEngine.CurrentDocument = ScansoftEngine.AddDocument();
 
-                                                WriteToDocumentLog(System.DateTime.Now, "Document Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                WriteToProcessLog(System.DateTime.Now, "Document Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                WriteToDocumentLog(System.DateTime.Now, "Document Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                WriteToProcessLog(System.DateTime.Now, "Document Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                 if (ScansoftEngine.CurrentDocument != null)
                                                 {
 
-                                                    WriteToDocumentLog(System.DateTime.Now, "Document Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                    WriteToProcessLog(System.DateTime.Now, "Document Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                    WriteToDocumentLog(System.DateTime.Now, "Document Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                    WriteToProcessLog(System.DateTime.Now, "Document Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                     if (this.Settings.RecognitionSettings != null)
                                                     {
@@ -627,37 +625,37 @@ namespace Envision
                                                     {
                                                         ScansoftEngine.SetDocumentObject(di.ProcessingFileType, ScansoftEngine.CurrentDocument, this.Settings, this.Languages);
 
-                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
-                                                        WriteToDocumentLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         // An empty language list is not passed on, and the
                                                         // engine keeps the languages that SetDocumentObject
                                                         // gave it.
                                                         if (this.Languages.Count > 0)
                                                         {
-                                                            WriteToDocumentLog(System.DateTime.Now, "Recognition Languages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Recognition Languages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Recognition Languages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Recognition Languages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                             ScansoftEngine.SetDocumentRecognitionLanguages(this.Languages);
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "Recognition Languages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Recognition Languages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Recognition Languages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Recognition Languages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         }
                                                     }
                                                     else
                                                     {
                                                         ScansoftEngine.SetDocumentObject(di.ProcessingFileType, ScansoftEngine.CurrentDocument, this.Settings, this.Languages);
 
-                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Thread Count: " + Convert.ToString(ScansoftEngine.CurrentDocument.OCRThreadCount), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
-                                                        WriteToDocumentLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Languages not set - Correcting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Languages not set - Correcting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Document Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Languages not set - Correcting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Languages not set - Correcting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         this.Languages = new Languages();
                                                         ScansoftEngine.SetDocumentRecognitionLanguages(this.Languages);
@@ -666,8 +664,8 @@ namespace Envision
 
                                                     // Here we load the document to the recognition engine
                                                     
-                                                    WriteToDocumentLog(System.DateTime.Now, "Loading Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                    WriteToProcessLog(System.DateTime.Now, "Loading Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                    WriteToDocumentLog(System.DateTime.Now, "Loading Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                    WriteToProcessLog(System.DateTime.Now, "Loading Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
 
@@ -686,8 +684,8 @@ namespace Envision
                                                         throw new GeneralOCRException(OCREnum.OCRError.OCRERR_IMAGE_LOAD_FAILED);
                                                     }
 
-                                                    WriteToDocumentLog(System.DateTime.Now, "Document Loaded", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                    WriteToProcessLog(System.DateTime.Now, "Document Loaded", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                    WriteToDocumentLog(System.DateTime.Now, "Document Loaded", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                    WriteToProcessLog(System.DateTime.Now, "Document Loaded", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
                                                     //We need to count the pages to differentiate if splitting is nessesary
@@ -697,21 +695,21 @@ namespace Envision
                                                     // The engine's page count for a PDF must match the
                                                     // page count read from the file itself. A mismatch
                                                     // or an unreadable count stops the document.
-                                                    if (di.FileType == OCREnum.RecognizableFileTypes.PDF_OR_FDF)
+                                                    if (di.FileType == OCREnum.RecognizableFileTypes.PDF)
                                                     {
-                                                        WriteToDocumentLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         switch (IsValidPageCount(di.Path, di.PDFPassword, pageCount))
                                                         {
                                                             case OCREnum.PageCountState.Same:
-                                                                WriteToDocumentLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 break;
                                                             case OCREnum.PageCountState.Different:
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_INVALID_PAGE_COUNT);
                                                             case OCREnum.PageCountState.Unknown:
-                                                                WriteToDocumentLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_INVALID_PAGE_COUNT);
                                                         }
                                                     }
@@ -758,15 +756,15 @@ namespace Envision
 
                                                     if (doSplit)
                                                     {
-                                                        WriteToDocumentLog(System.DateTime.Now, "Document Requires Splitting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Document Requires Splitting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Document Requires Splitting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Document Requires Splitting", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         // ProcessSplit handles recognition and output for
                                                         // split documents itself, so the blank-page, zone
                                                         // and conversion steps below apply only to unsplit
                                                         // documents.
                                                         hr = ProcessSplit(di, this.DocOutputs.getDocOutputAt(x), di.FileType, di.ProcessingFileType, Settings, Languages, pageCount);
-                                                        WriteToDocumentLog(System.DateTime.Now, "Splitting Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Splitting Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Splitting Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Splitting Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                     }
                                                     else
                                                     {
@@ -777,8 +775,8 @@ namespace Envision
                                                             //We only need to check, if we don't have  autozone file...there's no need to do so anyway, because there'd be no pages
                                                             if (!OCRUtil.GetInstance.FileExists(this.Settings.RecognitionSettings.OPIPath))
                                                             {
-                                                                WriteToDocumentLog(System.DateTime.Now, "Removing Blank Pages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Removing Blank Pages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Removing Blank Pages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Removing Blank Pages - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 // Same removal pattern as the merge path: stepping
                                                                 // back after Remove re-tests the page that moved
                                                                 // into slot y.
@@ -790,8 +788,8 @@ namespace Envision
                                                                         y--;
                                                                     }
                                                                 }
-                                                                WriteToDocumentLog(System.DateTime.Now, "Removing Blank Pages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Removing Blank Pages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Removing Blank Pages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Removing Blank Pages - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                             }
                                                         }
 
@@ -804,8 +802,8 @@ namespace Envision
                                                         if ((this.Settings.RecognitionSettings != null) && (this.Settings.RecognitionSettings.OPIPath != null) && (this.Settings.RecognitionSettings.OPIPath.Length > 0)) {
                                                             if (OCRUtil.GetInstance.FileExists(this.Settings.RecognitionSettings.OPIPath)) {
 
-                                                                WriteToDocumentLog(System.DateTime.Now, "Reading OPI File", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Reading OPI File", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Reading OPI File", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Reading OPI File", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                                 // The page count is passed so the zone reader can
                                                                 // fit zones to this document's pages.
@@ -846,13 +844,13 @@ namespace Envision
 
 
                                                         // And we apply the zones and recognize it.
-                                                        WriteToDocumentLog(System.DateTime.Now, "Recognizing Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Recognizing Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Recognizing Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Recognizing Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         ScansoftEngine.CurrentDocument.Recognize(ScansoftEngine.CurrentDocument.Pages);
                                                         CallPerformanceMonitor(PelnemexPerformanceMonitor.PelnemexPerfomanceMonitorFunction.STATUS_UPDATE, 0);
-                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Recognition Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Recognition Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         // Statistics are rebuilt for each document. The
                                                         // output page-count check and the error threshold
@@ -871,8 +869,8 @@ namespace Envision
                                                             // the log field.
                                                             string totalProcessingTimePerPageStr = OCRUtil.GetInstance.SafeSubString(OCRUtil.GetInstance.FormatedTimeSpan(new TimeSpan(0, 0, 0, 0, totalProcessingTimePerPage)), 0, 16);
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "Page Statistics", Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].PageNumber + 1), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.ZoneNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.CharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.RejectedCharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.WordNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.SuspectWordNum), totalProcessingTimePerPageStr, di.Path, true, false, EnvisionLogger.Enum.LogEventType.Information);
-                                                            WriteToProcessLog(System.DateTime.Now, "Page Statistics", Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].PageNumber + 1), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.ZoneNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.CharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.RejectedCharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.WordNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.SuspectWordNum), totalProcessingTimePerPageStr, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.Information);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Page Statistics", Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].PageNumber + 1), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.ZoneNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.CharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.RejectedCharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.WordNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.SuspectWordNum), totalProcessingTimePerPageStr, di.Path, true, false, EnvisionLogger.Enum.LogEventType.PageStatisticsEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Page Statistics", Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].PageNumber + 1), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.ZoneNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.CharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.RejectedCharNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.WordNum), Convert.ToString(ScansoftEngine.CurrentDocument.Pages[y].Statistics.SuspectWordNum), totalProcessingTimePerPageStr, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.PageStatisticsEvent);
 
 
                                                             // The engine's page numbers start at 0 and are
@@ -897,13 +895,13 @@ namespace Envision
                                                         if (stats != null)
                                                         {
                                                             string totalDocProcessingTimePerPageStr = OCRUtil.GetInstance.SafeSubString(OCRUtil.GetInstance.FormatedTimeSpan(new TimeSpan(0, 0, 0, 0, stats.PageProcessingTime)), 0, 16);
-                                                            WriteToDocumentLog(System.DateTime.Now, "Document Statistics", Convert.ToString(stats.PageNumber), Convert.ToString(stats.NumberOfZones), Convert.ToString(stats.NumberOfCharacters), Convert.ToString(stats.NumberOfCharactersRejected), Convert.ToString(stats.NumberOfWords), Convert.ToString(stats.NumberOfWordsCorrected), totalDocProcessingTimePerPageStr, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                            WriteToProcessLog(System.DateTime.Now, "Document Statistics", Convert.ToString(stats.PageNumber), Convert.ToString(stats.NumberOfZones), Convert.ToString(stats.NumberOfCharacters), Convert.ToString(stats.NumberOfCharactersRejected), Convert.ToString(stats.NumberOfWords), Convert.ToString(stats.NumberOfWordsCorrected), totalDocProcessingTimePerPageStr, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Document Statistics", Convert.ToString(stats.PageNumber), Convert.ToString(stats.NumberOfZones), Convert.ToString(stats.NumberOfCharacters), Convert.ToString(stats.NumberOfCharactersRejected), Convert.ToString(stats.NumberOfWords), Convert.ToString(stats.NumberOfWordsCorrected), totalDocProcessingTimePerPageStr, di.Path, false, false, EnvisionLogger.Enum.LogEventType.DocumentStatisticsEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Document Statistics", Convert.ToString(stats.PageNumber), Convert.ToString(stats.NumberOfZones), Convert.ToString(stats.NumberOfCharacters), Convert.ToString(stats.NumberOfCharactersRejected), Convert.ToString(stats.NumberOfWords), Convert.ToString(stats.NumberOfWordsCorrected), totalDocProcessingTimePerPageStr, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.DocumentStatisticsEvent);
                                                         }
                                                         else
                                                         {
-                                                        WriteToDocumentLog(System.DateTime.Now, "No Document Statistics", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                        WriteToProcessLog(System.DateTime.Now, "No Document Statistics", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                        WriteToDocumentLog(System.DateTime.Now, "No Document Statistics", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "No Document Statistics", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         }
 
                                                         // Zone status is logged for every zone, and barcode
@@ -911,26 +909,26 @@ namespace Envision
                                                         // flags.
                                                         if ((this.Zones != null)&&(this.Zones.Length>0)) {
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "OPI Zone Status - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                            WriteToProcessLog(System.DateTime.Now, "OPI Zone Status - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                            WriteToDocumentLog(System.DateTime.Now, "OPI Zone Status - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "OPI Zone Status - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                             foreach (Zone z in Zones) {
                                                                 if (z != null) {
                                                                     if (z.WarningStatus != OCREnum.ZoneWarningStatus.NoWarning)
                                                                     {
-                                                                        WriteToDocumentLog(System.DateTime.Now, "Warning: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.WarningStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                                        WriteToProcessLog(System.DateTime.Now, "Warning: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.WarningStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                                        WriteToDocumentLog(System.DateTime.Now, "Warning: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.WarningStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                        WriteToProcessLog(System.DateTime.Now, "Warning: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.WarningStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                     }
 
                                                                     // Any zone whose status is not ZoneDataFound is
                                                                     // logged as an error line.
                                                                     if (z.ErrorStatus == OCREnum.ZoneErrorStatus.ZoneDataFound) {
-                                                                        WriteToDocumentLog(System.DateTime.Now, "Info: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(OCREnum.ZoneErrorStatus.ZoneDataFound) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                                        WriteToProcessLog(System.DateTime.Now, "Info: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(OCREnum.ZoneErrorStatus.ZoneDataFound) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                                        WriteToDocumentLog(System.DateTime.Now, "Info: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(OCREnum.ZoneErrorStatus.ZoneDataFound) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                        WriteToProcessLog(System.DateTime.Now, "Info: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(OCREnum.ZoneErrorStatus.ZoneDataFound) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                     }
                                                                     else {
-                                                                        WriteToDocumentLog(System.DateTime.Now, "Error: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.ErrorStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                                        WriteToProcessLog(System.DateTime.Now, "Error: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.ErrorStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                                        WriteToDocumentLog(System.DateTime.Now, "Error: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.ErrorStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                        WriteToProcessLog(System.DateTime.Now, "Error: (" + z.ZoneName + ") " + OCRUtil.GetInstance.GetDescription(z.ErrorStatus) + " Page: " + Convert.ToString(z.ZonePage), String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                     }
 
 
@@ -953,8 +951,8 @@ namespace Envision
                                                                 }
                                                             }
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "OPI Zone Status - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.Error);
-                                                            WriteToProcessLog(System.DateTime.Now, "OPI Zone Status - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.Error);
+                                                            WriteToDocumentLog(System.DateTime.Now, "OPI Zone Status - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "OPI Zone Status - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
                                                             // The zone data file is written only when a path is
@@ -968,32 +966,32 @@ namespace Envision
 
 
 
-                                                        WriteToDocumentLog(System.DateTime.Now, "Converting Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Converting Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Converting Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Converting Document", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         //we have a converter here
-                                                        WriteToDocumentLog(System.DateTime.Now, "Converter Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Converter Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false,EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Converter Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Converter Initialization - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false,EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         ScansoftEngine.CurrentConverter = ScansoftEngine.GetConverter(dout.FileFormat);
 
-                                                        WriteToDocumentLog(System.DateTime.Now, "Converter Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                        WriteToProcessLog(System.DateTime.Now, "Converter Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                        WriteToDocumentLog(System.DateTime.Now, "Converter Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                        WriteToProcessLog(System.DateTime.Now, "Converter Initialization - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                         if (ScansoftEngine.CurrentConverter != null)
                                                         {
-                                                            WriteToDocumentLog(System.DateTime.Now, "Converter: " + ScansoftEngine.CurrentConverter.Name, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Converter: " + ScansoftEngine.CurrentConverter.Name, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Converter: " + ScansoftEngine.CurrentConverter.Name, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Converter: " + ScansoftEngine.CurrentConverter.Name, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "Converter Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Converter Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Converter Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Converter Options - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                             ScansoftEngine.SetConverterOptions(ScansoftEngine.CurrentConverter, this.Settings, di.ProcessingFileType);
-                                                            WriteToDocumentLog(System.DateTime.Now, "Converter Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Converter Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Converter Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Converter Options - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "Document Conversion - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Document Conversion - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Document Conversion - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Document Conversion - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
                                                             //This is where we write the files
@@ -1005,8 +1003,8 @@ namespace Envision
                                                             ScansoftEngine.CurrentDocument.ConvertResults(dout.Path, ScansoftEngine.CurrentConverter, ScansoftEngine.CurrentDocument.Pages);
                                                             CallPerformanceMonitor(PelnemexPerformanceMonitor.PelnemexPerfomanceMonitorFunction.STATUS_UPDATE, 0);
 
-                                                            WriteToDocumentLog(System.DateTime.Now, "Document Conversion - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                            WriteToProcessLog(System.DateTime.Now, "Document Conversion - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                            WriteToDocumentLog(System.DateTime.Now, "Document Conversion - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                            WriteToProcessLog(System.DateTime.Now, "Document Conversion - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 
                                                             // Perform DCT Compression
@@ -1014,8 +1012,8 @@ namespace Envision
                                                             {
 
                                                                 string DctCompressedpath = String.Empty;
-                                                                WriteToDocumentLog(System.DateTime.Now, "Perform DCT Compression - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Perform DCT Compression - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Perform DCT Compression - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Perform DCT Compression - Start", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 if (pdfIproPlus.PerformCustomDctCompression(dout.Path, Settings.PdfOutputSettings.Security.SecurityPassword, Settings.PdfOutputSettings.DctCompressionLevel, out DctCompressedpath))
                                                                 {
                                                                     // 1221 MODIFICATION - FILE MANAGEMENT
@@ -1026,20 +1024,20 @@ namespace Envision
                                                                         // File.Move does not overwrite an existing file.
                                                                         File.Delete(dout.Path);
                                                                         File.Move(DctCompressedpath, dout.Path);
-                                                                        WriteToDocumentLog(System.DateTime.Now, "DCT Compression - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                        WriteToProcessLog(System.DateTime.Now, "DCT Compression - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                        WriteToDocumentLog(System.DateTime.Now, "DCT Compression - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                        WriteToProcessLog(System.DateTime.Now, "DCT Compression - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    WriteToDocumentLog(System.DateTime.Now, "DCT Compression - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                    WriteToProcessLog(System.DateTime.Now, "DCT Compression - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                    WriteToDocumentLog(System.DateTime.Now, "DCT Compression - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                    WriteToProcessLog(System.DateTime.Now, "DCT Compression - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 }
 
 
 
-                                                                WriteToDocumentLog(System.DateTime.Now, "Perform DCT Compression - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Perform DCT Compression - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Perform DCT Compression - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Perform DCT Compression - Exit", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                            
 
                                                             }
@@ -1059,20 +1057,20 @@ namespace Envision
                                                                     // Check if the number of pages is equal for both input and output
                                                                     stats = DocumentStatistics.GetDocumentStatistics();
 
-                                                                    WriteToDocumentLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                    WriteToProcessLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                    WriteToDocumentLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                    WriteToProcessLog(System.DateTime.Now, "Validating Page Count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                     switch (IsValidPageCount(dout.Path, Settings.PdfOutputSettings.Security.SecurityPassword, stats.PageNumber))
                                                                     {
                                                                         
                                                                         case OCREnum.PageCountState.Different:
                                                                             throw new GeneralOCRException(OCREnum.OCRError.OCRERR_INVALID_PAGE_COUNT);
                                                                         case OCREnum.PageCountState.Same:
-                                                                            WriteToDocumentLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                            WriteToProcessLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                            WriteToDocumentLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                            WriteToProcessLog(System.DateTime.Now, "Page Count Valid", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                             break;
                                                                         case OCREnum.PageCountState.Unknown:
-                                                                            WriteToDocumentLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                            WriteToProcessLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                            WriteToDocumentLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                            WriteToProcessLog(System.DateTime.Now, "Error: Unable to validate page count", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                             throw new GeneralOCRException(OCREnum.OCRError.OCRERR_INVALID_PAGE_COUNT);
                                                                     }
 
@@ -1085,8 +1083,8 @@ namespace Envision
                                                                     // stops the document.
                                                                     if ((di != null) && (di.IsLinearizedPdf))
                                                                     {
-                                                                        WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Required", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                        WriteToProcessLog(System.DateTime.Now, "PDF Linearization Required", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                        WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Required", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                        WriteToProcessLog(System.DateTime.Now, "PDF Linearization Required", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                         string tempPath = String.Empty;
 
                                                                         if (LinearizePdf(dout.Path, Settings.PdfOutputSettings.Security.SecurityPassword, dout.Folder, true, out tempPath))
@@ -1094,8 +1092,8 @@ namespace Envision
                                                                             if (File.Exists(tempPath))
                                                                             {
 
-                                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Added", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                        WriteToProcessLog(System.DateTime.Now, "PDF Linearization Added", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                            WriteToDocumentLog(System.DateTime.Now, "PDF Linearization Added", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                        WriteToProcessLog(System.DateTime.Now, "PDF Linearization Added", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                                         // The old output is deleted first, because File.Move
                                                                         // does not overwrite an existing file.
@@ -1120,8 +1118,8 @@ namespace Envision
                                                                 // though its output was already written.
                                                                 if (Settings.ErrorSettings.Threshold > 0)
                                                                 {
-                                                                    WriteToDocumentLog(System.DateTime.Now, "Validating Recognition Error Threshold: " + Convert.ToString(Settings.ErrorSettings.Threshold) + "%", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                    WriteToProcessLog(System.DateTime.Now, "Validating Recognition Error Threshold: " + Convert.ToString(Settings.ErrorSettings.Threshold) + "%", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                    WriteToDocumentLog(System.DateTime.Now, "Validating Recognition Error Threshold: " + Convert.ToString(Settings.ErrorSettings.Threshold) + "%", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                    WriteToProcessLog(System.DateTime.Now, "Validating Recognition Error Threshold: " + Convert.ToString(Settings.ErrorSettings.Threshold) + "%", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                     if ((DocumentStatistics.Length > 0) && (Settings.ErrorSettings != null))
                               {
                                       stats = DocumentStatistics.GetDocumentStatistics();
@@ -1130,16 +1128,16 @@ namespace Envision
                                         throw new GeneralOCRException(OCREnum.OCRError.OCRERR_OVER_REC_THRESHOLD);
                                       }
                               }
-                                                                    WriteToDocumentLog(System.DateTime.Now, "Recognition Error Under Threshold", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                    WriteToProcessLog(System.DateTime.Now, "Recognition Error Under Threshold", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                    WriteToDocumentLog(System.DateTime.Now, "Recognition Error Under Threshold", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                    WriteToProcessLog(System.DateTime.Now, "Recognition Error Under Threshold", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, true, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 }
 
                                                                 // Statistics are released so they do not carry over
                                                                 // to the next document.
                                                                 stats = null;
 
-                                                                WriteToDocumentLog(System.DateTime.Now, "Conversion Complete - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Conversion Complete - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Conversion Complete - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Conversion Complete - Successful", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                                 // The success code is set on the output only after
                                                                 // every post-conversion step has passed.
                                                                 dout.ErrorMessage= OCRUtil.GetInstance.GetDescription(OCREnum.OCRError.SUCCESS);
@@ -1152,8 +1150,8 @@ namespace Envision
                                                             }
                                                             else
                                                             {
-                                                                WriteToDocumentLog(System.DateTime.Now, "Conversion Complete - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                                                WriteToProcessLog(System.DateTime.Now, "Conversion Complete - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false,false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                                                WriteToDocumentLog(System.DateTime.Now, "Conversion Complete - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                                                WriteToProcessLog(System.DateTime.Now, "Conversion Complete - Failed", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false,false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 
                                                                 throw new GeneralOCRException(OCREnum.OCRError.OCRERR_CONVERSION_FAILED);
                                                             }
@@ -1238,13 +1236,13 @@ namespace Envision
                             GeneralOCRException oe = (GeneralOCRException)ex;
                             if (di != null)
                             {
-                                WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                             }
                             else
                             {
-                                WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                             }
 
                             if (dout != null)
@@ -1260,13 +1258,13 @@ namespace Envision
                             COMException ce = (COMException)ex;
                             if (di != null)
                             {
-                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                             }
                             else
                             {
-                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                             }
 
                             if (dout != null)
@@ -1281,13 +1279,13 @@ namespace Envision
                         {
                             if (di != null)
                             {
-                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                             }
                             else
                             {
-                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                                WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                                WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                                WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                             }
 
                             if (dout != null)
@@ -1319,13 +1317,13 @@ namespace Envision
                     GeneralOCRException oe = (GeneralOCRException)ex;
                     if (di != null)
                     {
-                        WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                        WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                        WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                        WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                     }
                     else
                     {
-                        WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                        WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                        WriteToDocumentLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                        WriteToProcessLog(System.DateTime.Now, "Error: " + oe.CustomErrorMessage, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                     }
 
                     hr = oe.CustomErrorCode;
@@ -1335,13 +1333,13 @@ namespace Envision
                     COMException ce = (COMException)ex;
                     if (di != null)
                     {
-                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                        WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                        WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                     }
                     else
                     {
-                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                        WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                        WriteToProcessLog(System.DateTime.Now, "Error: " + ce.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                     }
 
                     hr = ce.ErrorCode;
@@ -1350,13 +1348,13 @@ namespace Envision
                 {
                     if (di != null)
                     {
-                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                        WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                        WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                     }
                     else
                     {
-                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
-                        WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.StandardEvent);
+                        WriteToDocumentLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+                        WriteToProcessLog(System.DateTime.Now, "Error: " + ex.Message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                     }
 
                     hr = (int)OCREnum.OCRError.OCRERR_GENERAL_ERROR;
@@ -1364,6 +1362,150 @@ namespace Envision
 			}
 
 			return hr;
+		}
+
+		/// <summary>
+		/// Recognizes a PDF that has more pages than SplitPagesPerSection section by section: the
+		/// PDF is split into sections of that many pages, each section is loaded, recognized and
+		/// converted on its own as Recognize does with a document, and the converted sections are
+		/// joined into the output, which must therefore be a PDF. Returns SUCCESS or the error
+		/// code, which is also recorded on the output. No temporary section is left behind.
+		/// </summary>
+		private int ProcessSplit(DocInput docInput, DocOutput docOutput, OCREnum.RecognizableFileTypes fileType, OCREnum.ProcessingFileType processingFileType, Settings settings, Languages languages, int pageCount)
+		{
+			int hr = (int)OCREnum.OCRError.SUCCESS;
+			TNGWrapper objTNGWrapper = new TNGWrapper();
+			string[] sections = new string[0];
+
+			SplitDocInputs.Clear();
+			SplitDocOutputs.Clear();
+			try
+			{
+				if (!docOutput.IsOutputTypePDF)
+				{
+					throw new GeneralOCRException(OCREnum.OCRError.OCRERR_SPLIT_FAIL_OUTPUT_NOT_PDF);
+				}
+
+				// Only a PDF input can be split into sections.
+				WriteToLogs("Splitting Document - Start", docInput.Path, true);
+				if ((fileType != OCREnum.RecognizableFileTypes.PDF) || !objTNGWrapper.SplitPdfFile(docInput.Path, docInput.PDFPassword, settings.SplitPagesPerSection, ref sections))
+				{
+					throw new GeneralOCRException(OCREnum.OCRError.OCRERR_SPLIT_PROCESSING_FAILED);
+				}
+				WriteToLogs("Splitting Document - Exit: " + Convert.ToString(sections.Length) + " Sections of " + Convert.ToString(pageCount) + " Pages", docInput.Path, true);
+
+				string[,] convertedSections = new string[sections.Length, 2];
+				DocumentStatistics.Clear();
+				for (int x = 0; x < sections.Length; x++)
+				{
+					DocInput sectionInput = SplitDocInputs.AddDocInput(sections[x], docInput.PDFPassword, docInput.OriginalPath);
+					DocOutput sectionOutput = SplitDocOutputs.AddDocOutput(docOutput.FileFormat, Path.Combine(docOutput.Folder, OCRUtil.GetInstance.GenerateTempFileName(OCRUtil.GetInstance.GetExtension(docOutput.FileFormat))));
+					WriteToLogs("Recognizing Section " + Convert.ToString(x + 1) + " of " + Convert.ToString(sections.Length), docInput.Path, false);
+
+					// Each section gets a new engine document with the document's options.
+					ScansoftEngine.ClearDocuments();
+					ScansoftEngine.CurrentDocument = ScansoftEngine.AddDocument();
+					if (ScansoftEngine.CurrentDocument == null)
+					{
+						throw new GeneralOCRException(OCREnum.OCRError.OCRERR_NULL_SS_DOCUMENT);
+					}
+					ScansoftEngine.SetDocumentObject(processingFileType, ScansoftEngine.CurrentDocument, settings, languages);
+					if (languages.Count > 0)
+					{
+						ScansoftEngine.SetDocumentRecognitionLanguages(languages);
+					}
+
+					ScansoftEngine.CurrentDocument.LoadImage(sectionInput.Path);
+					if (ScansoftEngine.DidErrorOccur == true)
+					{
+						ScansoftEngine.ClearProcessError();
+						throw new GeneralOCRException(OCREnum.OCRError.OCRERR_IMAGE_LOAD_FAILED);
+					}
+					ScansoftEngine.CurrentDocument.Recognize(ScansoftEngine.CurrentDocument.Pages);
+					CallPerformanceMonitor(PelnemexPerformanceMonitor.PelnemexPerfomanceMonitorFunction.STATUS_UPDATE, 0);
+
+					// Page numbers go on from the sections before.
+					int firstPage = DocumentStatistics.Length;
+					for (int y = 0; y < ScansoftEngine.CurrentDocument.Pages.Count; y++)
+					{
+						IProPlus.PageStatistics pageStatistics = ScansoftEngine.CurrentDocument.Pages[y].Statistics;
+						int totalProcessingTimePerPage = pageStatistics.ImageLoadTime + pageStatistics.PreprocTime + pageStatistics.DecompTime + pageStatistics.RecognitionTime;
+						string totalProcessingTimePerPageStr = OCRUtil.GetInstance.SafeSubString(OCRUtil.GetInstance.FormatedTimeSpan(new TimeSpan(0, 0, 0, 0, totalProcessingTimePerPage)), 0, 16);
+						WriteToDocumentLog(System.DateTime.Now, "Page Statistics", Convert.ToString(firstPage + y + 1), Convert.ToString(pageStatistics.ZoneNum), Convert.ToString(pageStatistics.CharNum), Convert.ToString(pageStatistics.RejectedCharNum), Convert.ToString(pageStatistics.WordNum), Convert.ToString(pageStatistics.SuspectWordNum), totalProcessingTimePerPageStr, docInput.Path, true, false, EnvisionLogger.Enum.LogEventType.PageStatisticsEvent);
+						WriteToProcessLog(System.DateTime.Now, "Page Statistics", Convert.ToString(firstPage + y + 1), Convert.ToString(pageStatistics.ZoneNum), Convert.ToString(pageStatistics.CharNum), Convert.ToString(pageStatistics.RejectedCharNum), Convert.ToString(pageStatistics.WordNum), Convert.ToString(pageStatistics.SuspectWordNum), totalProcessingTimePerPageStr, docInput.Path, true, false, false, EnvisionLogger.Enum.LogEventType.PageStatisticsEvent);
+						DocumentStatistics.AddStatisticsViaParamsReturnsInt32(pageStatistics.CharNum, pageStatistics.RejectedCharNum, pageStatistics.GraphicsNum, firstPage + y + 1, totalProcessingTimePerPage, pageStatistics.TableNum, pageStatistics.WordNum, pageStatistics.SuspectWordNum, pageStatistics.ZoneNum);
+					}
+
+					ScansoftEngine.CurrentConverter = ScansoftEngine.GetConverter(docOutput.FileFormat);
+					ScansoftEngine.SetConverterOptions(ScansoftEngine.CurrentConverter, settings, processingFileType);
+					ScansoftEngine.CurrentDocument.ConvertResults(sectionOutput.Path, ScansoftEngine.CurrentConverter, ScansoftEngine.CurrentDocument.Pages);
+					if (!sectionOutput.doesDocumentExist())
+					{
+						throw new GeneralOCRException(OCREnum.OCRError.OCRERR_CONVERSION_FAILED);
+					}
+					convertedSections[x, 0] = sectionOutput.Path;
+					convertedSections[x, 1] = settings.PdfOutputSettings.Security.SecurityPassword;
+				}
+
+				WriteToLogs("Joining Sections", docInput.Path, true);
+				if (OCRUtil.GetInstance.CheckIfFileIsLocked(docOutput.Path))
+				{
+					throw new GeneralOCRException(OCREnum.OCRError.OCRERR_DOCOUTPUT_LOCKED);
+				}
+				if (!objTNGWrapper.ConcatenatePdfFiles(convertedSections, docOutput.Path))
+				{
+					throw new GeneralOCRException(OCREnum.OCRError.OCRERR_SPLIT_PROCESSING_FAILED);
+				}
+
+				// As for an unsplit document: the document statistics, the output's page count and
+				// the error threshold.
+				Statistics stats = DocumentStatistics.GetDocumentStatistics();
+				string totalDocProcessingTimeStr = OCRUtil.GetInstance.SafeSubString(OCRUtil.GetInstance.FormatedTimeSpan(new TimeSpan(0, 0, 0, 0, stats.PageProcessingTime)), 0, 16);
+				WriteToDocumentLog(System.DateTime.Now, "Document Statistics", Convert.ToString(stats.PageNumber), Convert.ToString(stats.NumberOfZones), Convert.ToString(stats.NumberOfCharacters), Convert.ToString(stats.NumberOfCharactersRejected), Convert.ToString(stats.NumberOfWords), Convert.ToString(stats.NumberOfWordsCorrected), totalDocProcessingTimeStr, docInput.Path, false, false, EnvisionLogger.Enum.LogEventType.DocumentStatisticsEvent);
+				WriteToProcessLog(System.DateTime.Now, "Document Statistics", Convert.ToString(stats.PageNumber), Convert.ToString(stats.NumberOfZones), Convert.ToString(stats.NumberOfCharacters), Convert.ToString(stats.NumberOfCharactersRejected), Convert.ToString(stats.NumberOfWords), Convert.ToString(stats.NumberOfWordsCorrected), totalDocProcessingTimeStr, docInput.Path, false, false, false, EnvisionLogger.Enum.LogEventType.DocumentStatisticsEvent);
+				if (IsValidPageCount(docOutput.Path, settings.PdfOutputSettings.Security.SecurityPassword, stats.PageNumber) != OCREnum.PageCountState.Same)
+				{
+					throw new GeneralOCRException(OCREnum.OCRError.OCRERR_INVALID_PAGE_COUNT);
+				}
+				if ((settings.ErrorSettings.Threshold > 0) && DocumentStatistics.IsDocumentOverErrorThreshold(stats, settings.ErrorSettings))
+				{
+					throw new GeneralOCRException(OCREnum.OCRError.OCRERR_OVER_REC_THRESHOLD);
+				}
+
+				WriteToLogs("Conversion Complete - Successful", docInput.Path, false);
+				docOutput.ErrorMessage = OCRUtil.GetInstance.GetDescription(OCREnum.OCRError.SUCCESS);
+				docOutput.ErrorNumber = (int)OCREnum.OCRError.SUCCESS;
+			}
+			catch (GeneralOCRException oe)
+			{
+				WriteToLogs("Error: " + oe.CustomErrorMessage, docInput.Path, false);
+				docOutput.ErrorNumber = oe.CustomErrorCode;
+				docOutput.ErrorMessage = oe.CustomErrorMessage;
+				hr = oe.CustomErrorCode;
+			}
+			finally
+			{
+				foreach (string section in sections)
+				{
+					OCRUtil.GetInstance.DeleteFile(section);
+				}
+				for (int x = 0; x < SplitDocOutputs.Count(); x++)
+				{
+					OCRUtil.GetInstance.DeleteFile(SplitDocOutputs.getDocOutputAt(x).Path);
+				}
+				SplitDocInputs.Clear();
+				SplitDocOutputs.Clear();
+			}
+			return hr;
+		}
+
+		/// <summary>
+		/// Writes a message to the document log and to the process log.
+		/// </summary>
+		private void WriteToLogs(string message, string currentProcessedDocument, bool isDebugEvent)
+		{
+			WriteToDocumentLog(System.DateTime.Now, message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, currentProcessedDocument, isDebugEvent, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
+			WriteToProcessLog(System.DateTime.Now, message, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, currentProcessedDocument, isDebugEvent, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
 		}
 
 

@@ -354,7 +354,7 @@ namespace Envision
                 }
                 else
                 {
-                    result = (int)OCREnum.RegistrationError.INV_LIC;
+                    result = (int)OCREnum.OCRError.OCRERR_UNAUTHORIZED_USE;
                 }
             }
             catch (Exception)
@@ -487,7 +487,7 @@ namespace Envision
                 }
                 else
                 {
-                    result = (int)OCREnum.RegistrationError.INV_LIC;
+                    result = (int)OCREnum.OCRError.OCRERR_UNAUTHORIZED_USE;
                 }
             }
             catch (Exception)

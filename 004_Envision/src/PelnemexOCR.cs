@@ -11,7 +11,7 @@ namespace Envision
 	[Guid("6e8d80a4-f7e8-11db-8314-0800200c9a66")]
 	[ClassInterface(ClassInterfaceType.AutoDual)]
 	[ComVisible(true)]
-	public class PelnemexOCR : IDisposable
+	public partial class PelnemexOCR : IDisposable
 	{
 		#region Private Members
 		// This member is used to make sure dispose has been called
@@ -352,7 +352,7 @@ namespace Envision
 					true, 
 					true, 
 					false,
-					Pelnemex.EnvisionLogger.Enum.LogEventType.None);
+					Pelnemex.EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 				// Allocate DocumentStatistics
 				DocumentStatistics  = new StatisticsCollection();
@@ -403,7 +403,7 @@ namespace Envision
 					true, 
 					false, 
 					false,
-					Pelnemex.EnvisionLogger.Enum.LogEventType.None);
+					Pelnemex.EnvisionLogger.Enum.LogEventType.NormalEvent);
 			}
 			catch(Exception objException)
 			{
@@ -426,7 +426,7 @@ namespace Envision
 						string.Empty,
 						false, 
 						false, false,
-						Pelnemex.EnvisionLogger.Enum.LogEventType.None);
+						Pelnemex.EnvisionLogger.Enum.LogEventType.NormalEvent);
 				}
 				else if (objException is System.Runtime.InteropServices.COMException)
 				{
@@ -445,7 +445,7 @@ namespace Envision
 						false, 
 						false, 
 						false,
-						Pelnemex.EnvisionLogger.Enum.LogEventType.None);
+						Pelnemex.EnvisionLogger.Enum.LogEventType.NormalEvent);
 				}
 				else 
 				{
@@ -462,7 +462,7 @@ namespace Envision
 						false, 
 						false, 
 						false,
-						Pelnemex.EnvisionLogger.Enum.LogEventType.None);
+						Pelnemex.EnvisionLogger.Enum.LogEventType.NormalEvent);
 				}
 
 				// Process log
@@ -478,7 +478,7 @@ namespace Envision
 					false, 
 					false, 
 					false,
-					Pelnemex.EnvisionLogger.Enum.LogEventType.None);
+					Pelnemex.EnvisionLogger.Enum.LogEventType.NormalEvent);
 
 				// Fatal error call dispose method to free and empty resource.
 				Dispose();
@@ -613,10 +613,10 @@ namespace Envision
 							// Any other LogFormat value leaves processLogger null, and the next
 							// property assignment throws; the empty catch then drops that message
 							// silently.
-							processLogger = Pelnemex.EnvisionLogger.ProcessLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.TXT);
+							processLogger = Pelnemex.EnvisionLogger.ProcessLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.Text);
 							break;
 						case OCREnum.LogFormat.XML :
-							processLogger = Pelnemex.EnvisionLogger.ProcessLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.XML);
+							processLogger = Pelnemex.EnvisionLogger.ProcessLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.Xml);
 							break;
 					}
 
@@ -757,10 +757,10 @@ namespace Envision
 					switch (this.Settings.LogSettings.DocumentLogFormat) 
 					{
 						case OCREnum.LogFormat.TXT :
-							documentLogger = Pelnemex.EnvisionLogger.DocumentLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.TXT);
+							documentLogger = Pelnemex.EnvisionLogger.DocumentLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.Text);
 							break;
 						case OCREnum.LogFormat.XML :
-							documentLogger = Pelnemex.EnvisionLogger.DocumentLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.XML);
+							documentLogger = Pelnemex.EnvisionLogger.DocumentLoggerFactory.CreateLogger(Pelnemex.EnvisionLogger.Enum.LogFormat.Xml);
 							break;
 					}
 

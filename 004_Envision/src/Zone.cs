@@ -1,7 +1,7 @@
 namespace Envision
 {
 	using System;
-	using OCREnum;
+	using static Envision.OCREnum;
 
 	/// <summary>
 	/// This utility class is used to wrap Zone concept in the OCR processing.

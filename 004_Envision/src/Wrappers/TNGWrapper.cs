@@ -8,7 +8,7 @@ namespace Envision.Wrappers
 	using Pelnemex.TNG.Enum;
 
 	using Envision;
-	using OCREnum;
+	using static Envision.OCREnum;
 
 	internal class TNGWrapper
 	{
@@ -476,7 +476,7 @@ namespace Envision.Wrappers
 						Doc = new Document(TNG_KEY);
 						Doc.Inputs.Add(strSplitFilePath, strSplitFilePassword);
 						Doc.Split.Enabled = true;
-						Doc.Split.Mode = SplitMode.PAGES;
+						Doc.Split.Mode = Pelnemex.TNG.Enum.SplitMode.PAGES;
 						// Each output file holds intNumOfPages pages. For example, 10 pages at 3
 						// per file gives 4 files: 3, 3, 3 and 1 pages.
 						Doc.Split.PagesPerFile = intNumOfPages;
