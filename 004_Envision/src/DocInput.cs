@@ -244,8 +244,8 @@ namespace Envision
 			root=objDoc.CreateElement(CLASS_ELEMENT);
 			root.SetAttribute(CLASS_ATTRIBUTE_PATH,this.Path);
 			root.SetAttribute(CLASS_ATTRIBUTE_EXISTS,Convert.ToString(this.doesDocumentExist()));			
-			// A newline text node goes before the element, so the output starts with a line break.
-			objDoc.AppendChild(objDoc.CreateTextNode(Environment.NewLine));
+			// A newline whitespace node goes before the element, so the output starts with a line break.
+			objDoc.AppendChild(objDoc.CreateWhitespace(Environment.NewLine));
 			objDoc.AppendChild(root);
 			return objDoc.OuterXml;
 		}
@@ -266,7 +266,7 @@ namespace Envision
 			root=objDoc.CreateElement(CLASS_ELEMENT);
 			root.SetAttribute(CLASS_ATTRIBUTE_PATH,this.Path);
 			root.SetAttribute(CLASS_ATTRIBUTE_EXISTS,Convert.ToString(this.doesDocumentExist()));
-			objDoc.AppendChild(objDoc.CreateTextNode(Environment.NewLine));
+			objDoc.AppendChild(objDoc.CreateWhitespace(Environment.NewLine));
 			objDoc.AppendChild(root);
 			return objDoc.OuterXml;
 		}

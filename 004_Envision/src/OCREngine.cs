@@ -725,7 +725,7 @@ namespace Envision
 			// engine's default options.
 			switch (objConverter.Name)
 			{
-				case "Conveters.Text.PDF":
+				case "Converters.Text.PDF":
 				case "Converters.Text.PDFImageOnText":
 				case "Converters.Text.PDFImageSubst":
 				case "Converters.Text.PDFEdited":

@@ -11,6 +11,9 @@ namespace Envision.Tests
     /// </summary>
     internal static class PdfFiles
     {
+        // A grey gradient of 100 x 100 pixels, large enough to stay an image object when rewritten.
+        private static readonly string Grey = string.Concat(Enumerable.Range(0, 10000).Select(i => (i % 256).ToString("X2")));
+
         /// <summary>
         /// A Letter-size PDF whose pages each show "Page n" as text, or only a grey image.
         /// </summary>
@@ -21,7 +24,7 @@ namespace Envision.Tests
                 "<< /Type /Catalog /Pages 2 0 R >>",
                 "<< /Type /Pages /Kids [" + string.Join(" ", Enumerable.Range(0, pages).Select(i => (5 + 2 * i) + " 0 R")) + "] /Count " + pages + " >>",
                 "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>",
-                "<< /Type /XObject /Subtype /Image /Width 2 /Height 2 /ColorSpace /DeviceGray /BitsPerComponent 8 /Filter /ASCIIHexDecode /Length 9 >>\nstream\n00FFFF00>\nendstream",
+                "<< /Type /XObject /Subtype /Image /Width 100 /Height 100 /ColorSpace /DeviceGray /BitsPerComponent 8 /Filter /ASCIIHexDecode /Length " + (Grey.Length + 1) + " >>\nstream\n" + Grey + ">\nendstream",
             };
             for (int page = 1; page <= pages; page++)
             {
