@@ -53,7 +53,7 @@ namespace IProPlus
     public enum tagZONING_COLUMN { ZTC_PARA_ANALYZE = 0 }
     public enum tagZONING_GRAPHICS { ZTG_PARA_ANALYZE = 0, ZTG_FORM_ANALYZE = 1 }
     public enum tagZONING_TABLE { ZTT_PARA_ANALYZE = 0, ZTT_FORM_ANALYZE = 1 }
-    public enum WFSEVERITY { WFSEVERITY_WARNING = 0, WFSEVERITY_ERROR = 1 }
+    public enum WFSEVERITY { WFSEVERITY_ERROR = 1 }
     public enum WFSTEP_TYPE { WFST_ADMIN = 0, WFST_IMAGE_PROC, WFST_LAYOUT, WFST_FILE_OUTPUT }
 
     /// <summary>
@@ -113,11 +113,6 @@ namespace IProPlus
     public class Documents
     {
         private readonly List<Document> documents = new List<Document>();
-
-        public int Count
-        {
-            get { return documents.Count; }
-        }
 
         public Document Add()
         {
