@@ -242,8 +242,6 @@ namespace Pelnemex.EnvisionZip
             StringBuilder files = new StringBuilder();
             try
             {
-                // Enumeration uses the collection's shared cursor; Inputs resets itself when the
-                // loop runs to the end.
                 foreach (Input currentInput in this.DocumentArchiveCollection)
                 {
                     // Files are checked again here, so anything deleted after it was added is

@@ -19,8 +19,7 @@ namespace Pelnemex.EnvisionZip
         /// </summary>
         private Input[] inputArray;
         /// <summary>
-        /// Iteration cursor shared by every enumeration of this instance, so two loops over the
-        /// same Inputs interfere with each other.
+        /// Cursor of this instance's own MoveNext and Current; foreach uses GetEnumerator instead.
         /// </summary>
         private int indexer;
 
@@ -269,9 +268,8 @@ namespace Pelnemex.EnvisionZip
         // Implementation for the GetEnumerator method.
         public IEnumerator GetEnumerator()
         {
-            // Returns this instance, not a fresh enumerator, so nested or concurrent foreach loops
-            // share CurrentIndex.
-            return (IEnumerator)this;
+            // A fresh enumerator over the array, so every foreach keeps its own position.
+            return InputCollection.GetEnumerator();
         }
 
         // Implement the IEnumerator interface:
