@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 
@@ -296,13 +297,12 @@ namespace Pelnemex.EnvisionLogger
             StringBuilder returnValue = new StringBuilder();
             try
             {
-                // The '/' in the format string is culture-dependent, so it may render as another
-                // date separator. Only a literal '/' is removed by the next line.
-                currentTimeDateOnly = currentTime.ToString("yyyy/MM/dd");
+                // The invariant culture keeps '/' and ':' as the separators removed below, and the
+                // Gregorian year, whatever the process culture.
+                currentTimeDateOnly = currentTime.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
                 currentTimeDateOnly = currentTimeDateOnly.Replace("/", "");
-                // ':' is likewise the culture's time separator. HH gives a 24-hour clock, so
-                // morning and evening stamps stay distinct.
-                currentTimeTimeOnly = currentTime.ToString("HH:mm:ss");
+                // HH gives a 24-hour clock, so morning and evening stamps stay distinct.
+                currentTimeTimeOnly = currentTime.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
                 currentTimeTimeOnly = currentTimeTimeOnly.Replace(":", "");
                 fileNameSplitByPeriod = fileName.Split(new char[] { '.' });
                 int i = 0;

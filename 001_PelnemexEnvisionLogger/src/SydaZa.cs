@@ -473,9 +473,12 @@ namespace Pelnemex.EnvisionLogger
 			try
 			{
 				// If the save crashed,  or the log doesn't exist, create a new file
-				if ( !File.Exists( Path.Combine(this.FileFolder, this.FileName) ) )
+				lock( syncRoot )
 				{
-					CreateLog();
+					if ( !File.Exists( Path.Combine(this.FileFolder, this.FileName) ) )
+					{
+						CreateLog();
+					}
 				}
 
 

@@ -294,11 +294,12 @@ namespace Pelnemex.EnvisionLogger
             StringBuilder textToAppend = null;
             try
             {
-                // This existence check runs outside the lock. CreateLog then truncates under the
-                // lock, so concurrent first calls may each write the header.
-                if (!File.Exists(Path.Combine(FileFolder, FileName)))
+                lock (syncRoot)
                 {
-                    CreateLog(recognitionSettings, currentProcessedDocument);
+                    if (!File.Exists(Path.Combine(FileFolder, FileName)))
+                    {
+                        CreateLog(recognitionSettings, currentProcessedDocument);
+                    }
                 }
                 if (File.Exists(Path.Combine(FileFolder, FileName)))
                 {
