@@ -282,8 +282,8 @@ namespace ObneTor
         }
 
         /// <summary>
-        /// Maps a code returned by Convert to text. Codes 10, 11 and 12 and any value not listed
-        /// give an empty string, as do COM HRESULTs.
+        /// Maps a code returned by Convert to text. Any value not listed gives an empty string, as
+        /// do COM HRESULTs.
         /// </summary>
         public string GetErrorDetail(int intErrorCode)
         {
@@ -317,13 +317,22 @@ namespace ObneTor
                 case (int)ErrorCodes.RENAME_TEMP_FILE_FAILURE:
                     strMessage = getDescription(ErrorCodes.RENAME_TEMP_FILE_FAILURE);
                     break;
+                case (int)ErrorCodes.INVAILD_SOURCE_OR_DESTINATION:
+                    strMessage = getDescription(ErrorCodes.INVAILD_SOURCE_OR_DESTINATION);
+                    break;
+                case (int)ErrorCodes.INVAILD_IMG_SETTINGS:
+                    strMessage = getDescription(ErrorCodes.INVAILD_IMG_SETTINGS);
+                    break;
+                case (int)ErrorCodes.FILE_TYPE_NOT_SUPPORTED:
+                    strMessage = getDescription(ErrorCodes.FILE_TYPE_NOT_SUPPORTED);
+                    break;
                 // -1 has no ErrorCodes member, so its text is fixed here rather than read from an
                 // attribute.
                 case -1:
                     strMessage = "Exception occured in PDFtoIMG.dll";
                     break;
                 // UNKNOWN_ERROR returns the stored exception message, not the enum description,
-                // and is empty when no exception has been caught.
+                // and is empty when the last Convert caught no exception.
                 case (int)ErrorCodes.UNKNOWN_ERROR:
                     // ErrorMsg starts as an empty string in intitializeObject, so this comparison
                     // cannot hit null unless ErrorMsg is set to null elsewhere.
@@ -393,6 +402,7 @@ namespace ObneTor
             // branch below overwrites it.
             int intRetun = -1;
             DirectoryInfo objDestinationPath = null;
+            ErrorMsg = string.Empty;
             try
             {
                 // A missing or unreadable source file is reported as INVALID_INPUTOUTPUT rather
@@ -458,9 +468,7 @@ namespace ObneTor
             }
             catch (Exception ex)
             {
-                // Only this path records ErrorMsg, and it is never cleared between calls, so a
-                // later UNKNOWN_ERROR reported by the component itself shows the message from an
-                // earlier exception.
+                // Only this path records ErrorMsg; each Convert clears it first.
                 intRetun = (int)ErrorCodes.UNKNOWN_ERROR;
                 ErrorMsg = ex.Message;
             }
