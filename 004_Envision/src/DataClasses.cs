@@ -1330,8 +1330,7 @@ namespace Envision
 					&& (intIndex <= this.UserDictionarySections.Length - 1))
 				{
 					int intWidth = this.UserDictionarySections.Length - 1;
-					// When the last remaining section is removed, Clear empties the array, but the
-					// method still returns false because blnHasBeenDone is not set on that path.
+					// When the last remaining section is removed, Clear empties the array.
 					if (intWidth > 0)
 					{
 						Type temp = this.UserDictionarySections.GetType().
@@ -1360,7 +1359,10 @@ namespace Envision
 						temp = null;
 					}
 					else
+					{
 						this.Clear();
+						blnHasBeenDone = true;
+					}
 				}
 			}
 			catch (Exception)
@@ -1417,13 +1419,12 @@ namespace Envision
 		#region IEnumerable Members
 
 		/// <summary>
-		/// Returns this object, so all enumerators share one position; nested or concurrent foreach
-		/// loops over the same collection will interfere with each other.
+		/// Returns a fresh enumerator over the array, so every foreach keeps its own position.
 		/// </summary>
 		[ComVisible(false)]
 		public IEnumerator GetEnumerator()
 		{
-			return (IEnumerator)this;
+			return this.UserDictionarySections.GetEnumerator();
 		}
 
 		#endregion

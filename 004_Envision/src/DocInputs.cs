@@ -43,8 +43,7 @@ namespace Envision
 		/// </summary>
 		private int defineIndexer
 		{	get{return m_indexer;} 
-			// The collection is its own enumerator, so two loops over the same instance share this
-			// cursor.
+			// Cursor of this instance's own MoveNext and Current; foreach uses GetEnumerator.
 			set{m_indexer=value;}
 		}
 
@@ -148,7 +147,7 @@ namespace Envision
 				if(defineDocInputCollection.Length>0 && intIndex>=0 && intIndex<=defineDocInputCollection.Length-1)
 				{
 					int newlength=defineDocInputCollection.Length-1; 
-					// Removing the last remaining item goes through Clear and still returns false.
+					// Removing the last remaining item goes through Clear.
 					if(newlength>0) 
 					{
 						Type arrElementType=defineDocInputCollection.GetType().GetElementType(); 
@@ -167,7 +166,7 @@ namespace Envision
 						retVal=true;
 						arrElementType=null; 
 					}
-					else{Clear();}
+					else{Clear();retVal=true;}
 				}
 			}catch(Exception)
 			{
@@ -250,7 +249,7 @@ namespace Envision
 		/// </summary>
 		/// <returns>Enumerator</returns>
         [ComVisible(false)]
-        public IEnumerator GetEnumerator(){return this;}
+        public IEnumerator GetEnumerator(){return defineDocInputCollection.GetEnumerator();}
 
 		/// <summary>
 		/// Resets the indexer

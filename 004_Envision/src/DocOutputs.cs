@@ -177,8 +177,7 @@ namespace Envision
                 if ((this.defineDocOutputCollection.Length > 0) && (intIndex >= 0) && (intIndex <= this.defineDocOutputCollection.Length - 1))
                 {
                     int intNewUpperBound = this.defineDocOutputCollection.Length - 1;
-                    // Removing the last remaining item goes through Clear, and that path returns
-                    // false even though the collection is emptied.
+                    // Removing the last remaining item goes through Clear.
                     if (intNewUpperBound > 0)
                     {
                         Type objectType = this.defineDocOutputCollection.GetType().GetElementType();
@@ -201,6 +200,7 @@ namespace Envision
                     else
                     {
                         this.Clear();
+                        blnStatusFlag = true;
                     }
                 }
             }
@@ -285,9 +285,8 @@ namespace Envision
         [System.Runtime.InteropServices.ComVisible(false)]
         public System.Collections.IEnumerator GetEnumerator()
         {
-            // The collection is its own enumerator, so nested or concurrent loops share one
-            // position.
-            return this;
+            // A fresh enumerator over the array, so every loop keeps its own position.
+            return this.defineDocOutputCollection.GetEnumerator();
         }
 
         [System.Runtime.InteropServices.ComVisible(false)]

@@ -30,8 +30,7 @@ namespace Envision
 	
 	
 		/// <summary>
-		/// The array passed in is stored and then cleared at once, so every new Languages holds
-		/// only English, enabled.
+		/// The array passed in is stored; an empty array gives only English, enabled.
 		/// </summary>
 		private void initializeObject(Language[] objLanguageArray)
 		{
@@ -39,8 +38,11 @@ namespace Envision
 			this.UserDictionaryPath=string.Empty;
 			this.LanguageCollectionArray=objLanguageArray;
 			this.SpellCheckLanguage=OCREnum.SpellingCorrectionLanguage.Automatic;
-			Clear();
-			Add(OCREnum.RecognitionLanguage.English,true);
+			if(LanguageCollectionArray.Length==0)
+			{
+				Clear();
+				Add(OCREnum.RecognitionLanguage.English,true);
+			}
 			Indexer=-1;
 		}
 
@@ -217,7 +219,7 @@ namespace Envision
 				if(LanguageCollectionArray.Length>0 && intIndex>=0 && intIndex<=LanguageCollectionArray.Length-1)
 				{
 					int newlength=LanguageCollectionArray.Length-1; 
-					// Removing the last remaining language goes through Clear and returns false.
+					// Removing the last remaining language goes through Clear.
 					if(newlength>0) 
 					{
 						Type arrElementType=LanguageCollectionArray.GetType().GetElementType(); 
@@ -236,7 +238,7 @@ namespace Envision
 						retVal=true;
 						arrElementType=null; 
 					}
-					else{Clear();}
+					else{Clear();retVal=true;}
 				}
 			}catch(Exception){}
 			return retVal;
@@ -328,8 +330,8 @@ namespace Envision
 		[ComVisible(false)]
         public System.Collections.IEnumerator GetEnumerator()
 		{
-			// Returns itself, so nested or parallel loops share one cursor.
-			return this;
+			// A fresh enumerator over the array, so every loop keeps its own position.
+			return LanguageCollectionArray.GetEnumerator();
 		}
 
 		/// <summary>

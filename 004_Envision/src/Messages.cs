@@ -4,8 +4,7 @@ using System.Collections;
 namespace Envision
 {
   /// <summary>
-  /// Array-backed message list that acts as its own enumerator, like Zones, so only one enumeration
-  /// can run at a time.
+  /// Array-backed message list that is also an enumerator, like Zones; foreach gets a fresh one.
   /// </summary>
   internal class Messages : System.Collections.IEnumerable
                           , System.Collections.IEnumerator
@@ -191,7 +190,7 @@ namespace Envision
     #region Enumeration routines
 		public System.Collections.IEnumerator GetEnumerator()
     {
-      return this;
+      return this.MessageCollectionObject.GetEnumerator();
     }
         
 		public void Reset()

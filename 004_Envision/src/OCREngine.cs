@@ -171,12 +171,12 @@ namespace Envision
 
 		/// <summary>
 		///		The destructor calls the Dispose method
-		///		with releaseResources set to true to free 
-		///		the resources of this class.
+		///		with releaseResources set to false, so it
+		///		leaves the singleton instance alone.
 		/// </summary>
 		~OCREngine()
 		{
-			Dispose(true);
+			Dispose(false);
 		}
 
 		/// <summary>
@@ -474,6 +474,7 @@ namespace Envision
 		public void Dispose()
 		{
 			Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
@@ -969,11 +970,16 @@ namespace Envision
 		}
 
 		/// <summary>
-		/// Sets a single property of a converter.
+		/// Sets a single property of a converter. A property the converter lacks keeps its default
+		/// and does not stop the options after it.
 		/// </summary>
 		private static void SetConverterProperty(IProPlus.Converter objConverter, String strPropertyName, Object objValue)
 		{
-			objConverter[strPropertyName].Value = objValue;
+			try
+			{
+				objConverter[strPropertyName].Value = objValue;
+			}
+			catch (System.Exception ) {}
 		}
 
 		/// <summary>
@@ -1208,9 +1214,11 @@ namespace Envision
 								try
 								{
 									// The user dictionary is rebuilt from the text file and saved
-									// back over the same path. It is then attached to the current
+									// in the engine's format to a temporary file, so the word list
+									// stays as it is. That file is then attached to the current
 									// document. Every word is added under the section name of the
 									// section it came from.
+									string strEngineDictionaryPath = Path.Combine(Path.GetTempPath(), OCRUtil.GetInstance.GenerateTempFileName("ud"));
 									CaptureEngineObj.UDManager.Create();
 									foreach (OCRUserDictionarySection ObjOCRUserDictionarySection in objUserDictionary)
 									{
@@ -1219,12 +1227,12 @@ namespace Envision
 											CaptureEngineObj.UDManager.UDSections.Add(ObjOCRUserDictionarySection.SectionName).UDItems.Add(word, ITEMATTRIBUTE.IATTRIB_NONE);
 										}
 									}
-									CaptureEngineObj.UDManager.SaveAs(objLanguages.UserDictionaryPath, CurrentDocument);
+									CaptureEngineObj.UDManager.SaveAs(strEngineDictionaryPath, CurrentDocument);
 									CaptureEngineObj.UDManager.Close();
 									objDocument.Correction = true;
 									objDocument.Check = true;
 									objDocument.SpellLanguage = IProPlus.tagLANGUAGES.LANG_NONE;
-									CurrentDocument.SetUserDictionary(objLanguages.UserDictionaryPath, false, null);
+									CurrentDocument.SetUserDictionary(strEngineDictionaryPath, false, null);
 								}
 								catch (Exception )
 								{

@@ -234,8 +234,7 @@ namespace Envision {
                 // Indexes outside 0 to Length-1 leave the list unchanged and return false.
                 if (this.SpellingWords.Length > 0 && intIndex >= 0 && intIndex <= this.SpellingWords.Length - 1) {
                     int lenSpellingWordsArray = (this.SpellingWords.Length - 1);
-                    // Removing the only word goes through Clear, and that path returns false even
-                    // though the list is emptied.
+                    // Removing the only word goes through Clear.
                     if (lenSpellingWordsArray > 0) {
                         Type objectType = this.SpellingWords.GetType().GetElementType();
                         Array newSpellingWordsVectorArray = Array.CreateInstance(objectType, lenSpellingWordsArray);
@@ -254,6 +253,7 @@ namespace Envision {
                     }
                     else {
                         Clear();
+                        blnStatusFlag = true;
                     }
                 }
             }
@@ -302,7 +302,7 @@ namespace Envision {
         /// <returns>System.Collections.IEnumerator.</returns>
         [System.Runtime.InteropServices.ComVisible(false)]
         public System.Collections.IEnumerator GetEnumerator() {
-            return this;
+            return this.SpellingWords.GetEnumerator();
         }
 
         /// <summary>The Reset method.</summary>

@@ -492,10 +492,9 @@ namespace Envision
                 if (originalString != null && replacementMatrix != null && originalString.Length > 0)
                 {
                     strReplacedString = originalString;
-                    // The matrix must be square: its row upper bound must equal its column upper
-                    // bound. Only a 2x2 matrix with exactly one pair of columns passes. Any other
-                    // shape returns the original unchanged.
-                    if (replacementMatrix.Rank == 2 && replacementMatrix.GetUpperBound(FIND_STRING) == replacementMatrix.GetUpperBound(REPLACEMENT_STRING))
+                    // Each row holds one find string and one replacement string. Any other shape
+                    // returns the original unchanged.
+                    if (replacementMatrix.Rank == 2 && replacementMatrix.GetUpperBound(1) == REPLACEMENT_STRING)
                     {
                         // walk the array for find and replace strings
                         for (int RowIndex = 0; RowIndex <= replacementMatrix.GetUpperBound(FIND_STRING); RowIndex++)
@@ -641,9 +640,8 @@ namespace Envision
                         intEndPage = pageCount;
                         // The end is trimmed so that the step of 2 lands on it exactly. With
                         // pageCount 6, the end moves to 5 and the pages are 1,3,5. With pageCount
-                        // 0, the end becomes -1 and the loop below runs until the int wraps
-                        // around.
-                        if (((intEndPage - intStartPage) % 2) > 0) { intEndPage--; }
+                        // 0, the end becomes -1 and the loop below adds nothing.
+                        if (((intEndPage - intStartPage) % 2) != 0) { intEndPage--; }
                         intCurrInterval = 2;
                         break;
                     case "EVEN":
@@ -1036,7 +1034,7 @@ namespace Envision
                 }
                 // CreateSubKey opens the key if it exists and creates it if it does not. If
                 // eBaseKey matches no case, rkBaseKey is null, this throws, and the result is
-                // false. Neither key is closed on this path.
+                // false.
                 rkSubKey = rkBaseKey.CreateSubKey(subKeyName, Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree);
                 if (rkSubKey != null && eValueType != WindowsRegistryValueType.NONE && strKeyValueName != null && objValue != null)
                 {
@@ -1072,6 +1070,13 @@ namespace Envision
             catch (Exception)
             {
                 ;
+            }
+            finally
+            {
+                if (rkSubKey != null)
+                {
+                    rkSubKey.Close();
+                }
             }
             return blnRetVal;
         }
@@ -1110,14 +1115,14 @@ namespace Envision
                         rkBaseKey = Microsoft.Win32.Registry.Users;
                         break;
                 }
-                rkSubKey = rkBaseKey.OpenSubKey(subKeyName, true);
+                // The key is opened for writing only when a missing value may be written.
+                rkSubKey = rkBaseKey.OpenSubKey(subKeyName, blnCreateIfValueMissing);
                 if (rkSubKey == null)
                 {
                     if (blnCreateIfValueMissing)
                     {
-                        // The key is created and then opened again for writing. The handle that
-                        // CreateSubKey returns is overwritten without being closed.
-                        rkSubKey = rkBaseKey.CreateSubKey(subKeyName);
+                        // The key is created, its handle closed, and then opened again for writing.
+                        rkBaseKey.CreateSubKey(subKeyName).Close();
                         rkSubKey = rkBaseKey.OpenSubKey(subKeyName, true);
                     }
                 }

@@ -154,7 +154,7 @@ namespace Envision
                         {
                             Zone envZone = zones.GetZoneAt(i);
                             // Is this a matching zone?
-                            if (envZone.ZonePage == currentPageNumber && envZone.ErrorStatus == OCREnum.ZoneErrorStatus.AppliedToPage && envZone.NuanceUserZoneIndex == zoneIndex)
+                            if (null != envZone && envZone.ZonePage == currentPageNumber && envZone.ErrorStatus == OCREnum.ZoneErrorStatus.AppliedToPage && envZone.NuanceUserZoneIndex == zoneIndex)
                             {
 
                                 // Nuance's image can come out smaller than the bounding 

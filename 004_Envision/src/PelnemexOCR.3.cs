@@ -302,11 +302,14 @@ namespace Envision
                     if (DocInputs.Count() == DocOutputs.Count())
                     {
                         // Per-document mode: input x is paired with output x. The try block is
-                        // inside the loop, so each pair fails on its own.
+                        // inside the loop, so each pair fails on its own. Flattening swaps in its
+                        // own image processing settings, which each document starts without.
+                        ImageProcessingSettings originalImageProcessing = this.Settings.ImageProcessing;
                         for (int x = 0; x < DocInputs.Count(); x++)
                         {
                             di = DocInputs.GetDocInputAt(x);
                             dout = DocOutputs.getDocOutputAt(x);
+                            this.Settings.ImageProcessing = originalImageProcessing;
 
 
                             try
@@ -491,6 +494,7 @@ namespace Envision
                                                                 di.FileType = OCREnum.RecognizableFileTypes.TIFF_LE;
                                                                 di.ProcessingFileType = OCREnum.ProcessingFileType.IMAGE;
 
+                                                                this.Settings.ImageProcessing = new ImageProcessingSettings();
                                                                 this.Settings.ImageProcessing.Enabled = true;
                                                                 this.Settings.ImageProcessing.Color = pdfIaoPdfColorMode;
                                                             }
@@ -762,7 +766,12 @@ namespace Envision
                                                         // split documents itself, so the blank-page, zone
                                                         // and conversion steps below apply only to unsplit
                                                         // documents.
-                                                        hr = ProcessSplit(di, this.DocOutputs.getDocOutputAt(x), di.FileType, di.ProcessingFileType, Settings, Languages, pageCount);
+                                                        int splitHr = ProcessSplit(di, this.DocOutputs.getDocOutputAt(x), di.FileType, di.ProcessingFileType, Settings, Languages, pageCount);
+                                                        // As for unsplit documents, success does not hide an earlier document's error.
+                                                        if ((hr == 0) || (hr == -1) || (splitHr != (int)OCREnum.OCRError.SUCCESS))
+                                                        {
+                                                            hr = splitHr;
+                                                        }
                                                         WriteToDocumentLog(System.DateTime.Now, "Splitting Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                         WriteToProcessLog(System.DateTime.Now, "Splitting Complete", String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, String.Empty, di.Path, false, false, false, EnvisionLogger.Enum.LogEventType.NormalEvent);
                                                     }
@@ -1298,6 +1307,7 @@ namespace Envision
                         }
                     }
                 }
+                this.Settings.ImageProcessing = originalImageProcessing;
 				}
 				else
 				{

@@ -268,12 +268,12 @@ namespace Envision
                                                 break;
                                         }
 
-                                        // OCRERR_GENERAL_ERROR doubles as the "nothing has failed
-                                        // yet" marker. Any switch default above overwrites result,
-                                        // which skips the conversion for this pair. The loop still
-                                        // moves on, and the next pair is then also skipped,
-                                        // because result no longer equals this marker.
-                                        if (result == (int)OCREnum.OCRError.OCRERR_GENERAL_ERROR)
+                                        // OCRERR_GENERAL_ERROR marks "nothing converted yet" and 0
+                                        // a converted earlier pair. Any switch default above
+                                        // overwrites result, which skips the conversion for this
+                                        // pair. The loop still moves on, and the next pair is then
+                                        // also skipped, because result matches neither.
+                                        if (result == (int)OCREnum.OCRError.OCRERR_GENERAL_ERROR || result == 0)
                                         {
                                             switch (this.Settings.ImageOutputSettings.Resolution)
                                             {
@@ -359,6 +359,7 @@ namespace Envision
             }
             catch (Exception)
             {
+                result = (int)OCREnum.OCRError.OCRERR_GENERAL_ERROR;
             }
             finally
             {

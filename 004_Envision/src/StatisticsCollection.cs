@@ -260,9 +260,8 @@ namespace Envision
 
         public System.Collections.IEnumerator GetEnumerator()
         {
-            // The collection is its own enumerator, so two loops over it at once share one
-            // position and disturb each other.
-            return this;
+            // A fresh enumerator over the array, so every loop keeps its own position.
+            return StatisticsCollectionObject.GetEnumerator();
         }
 
         public void Reset()

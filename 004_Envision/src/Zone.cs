@@ -336,11 +336,14 @@ namespace Envision
 
 			set
 			{
-				// Unlike width, a height below 2 is ignored rather than clamped. The old value
-				// stays, and that is 0 on a fresh zone.
+				// Height is clamped to a minimum of 2, like width.
 				if (value >= 2)
 				{
 					this.zoneHeight = value;
+				}
+				else if (value < 2)
+				{
+					this.zoneHeight = 2;
 				}
 			}
 		}

@@ -7,8 +7,7 @@ using System.Xml;
 namespace Envision
 {
 	/// <summary>
-	/// Array-backed zone list that acts as its own enumerator. Only one enumeration can run at a
-	/// time, and nested or concurrent foreach loops share the same index.
+	/// Array-backed zone list that is also an enumerator; foreach gets a fresh one.
 	/// </summary>
 	internal class Zones : System.Collections.IEnumerable
 												, System.Collections.IEnumerator
@@ -172,9 +171,8 @@ namespace Envision
 		    }// if( length > 0 )
 		    else
 		    {	// Only had 1 zone in the collection, so just clear it.
-			    // Removing the only zone leaves flag false, so the caller receives false even
-			    // though the collection is now empty.
 			    Clear();
+			    flag = true;
 		    }
 	    }
 	    catch(Exception)
@@ -422,16 +420,16 @@ namespace Envision
                   {
 				            if ( zone.ErrorStatus == OCREnum.ZoneErrorStatus.ZoneDataFound )
 				            {
-                      // Values are not quoted or escaped, so a name or data value containing the
-                      // separator or a newline will shift or split the columns.
-                      sb.Append( zone.ZoneName ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
+                      // A name or data value holding the separator, a quote or a line break is
+                      // quoted, so it stays one column of one record.
+                      sb.Append( CsvValue( zone.ZoneName, zoneDataSettings.CsvCharacterSeparator ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
                       sb.Append( Convert.ToString( zone.ZonePage ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
                       sb.Append( Convert.ToString( zone.ZoneLeft ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
                       sb.Append( Convert.ToString( zone.ZoneTop ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
                       sb.Append( Convert.ToString( zone.ZoneWidth ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
                       sb.Append( Convert.ToString( zone.ZoneHeight ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
                       sb.Append( OCRUtil.GetInstance.GetDescription( zone.ZoneFillingMethod ) ); sb.Append( zoneDataSettings.CsvCharacterSeparator );
-                      sb.Append( zone.ZoneData ); sb.Append( newLine );
+                      sb.Append( CsvValue( zone.ZoneData, zoneDataSettings.CsvCharacterSeparator ) ); sb.Append( newLine );
                     }// if
                   }// foreach
 
@@ -449,6 +447,19 @@ namespace Envision
 	    { 
 	    }
     }// method CreateZoneDataFile()
+
+    /// <summary>
+    /// Quotes a CSV value that holds the separator, a quote or a line break, doubling its quotes.
+    /// </summary>
+    private static string CsvValue( string value, string separator )
+    {
+      if ( value != null && ( ( !string.IsNullOrEmpty( separator ) && value.Contains( separator ) ) ||
+           value.Contains( "\"" ) || value.Contains( "\r" ) || value.Contains( "\n" ) ) )
+      {
+        return "\"" + value.Replace( "\"", "\"\"" ) + "\"";
+      }
+      return value;
+    }// method CsvValue()
 
 		#region Add Zones via parameters
 
@@ -624,12 +635,11 @@ namespace Envision
         
 		#region Enumeration routines
 		/// <summary>
-		/// Returns this same object, not a fresh enumerator. The index is not reset, but MoveNext
-		/// resets it when it reaches the end.
+		/// Returns a fresh enumerator over the array, so every loop keeps its own position.
 		/// </summary>
 		public System.Collections.IEnumerator GetEnumerator()
     {
-			return this;
+			return this.ZoneCollectionObject.GetEnumerator();
     }
         
 		public void Reset()

@@ -28,11 +28,18 @@ namespace Envision.Tests
             languages.UserDictionaryPath = Path.Combine(folder, "missing.txt");
             Assert.Equal(Path.Combine(folder, "words.txt"), languages.UserDictionaryPath);
 
+            foreach (Language language in languages) break;
+            Assert.Equal(2, languages.Cast<Language>().Count());
+
             Assert.True(languages.Remove(0));
             Assert.Equal(OCREnum.RecognitionLanguage.German, languages.Item(0).RecognitionLanguage);
             Assert.False(languages.Remove(5));
-            languages.Clear();
+            Assert.True(languages.Remove(0));
             Assert.Equal(0, languages.Count);
+
+            Languages french = new Languages(new[] { new Language(true, OCREnum.RecognitionLanguage.French) });
+            Assert.Equal(OCREnum.RecognitionLanguage.French, french.Item(0).RecognitionLanguage);
+            Assert.Equal(1, french.Count);
         }
 
         [Fact]
@@ -49,9 +56,12 @@ namespace Envision.Tests
             Assert.Null(inputs.AddDocInput(Path.Combine(folder, "missing.pdf"), string.Empty, string.Empty));
             Assert.Equal(2, inputs.Count());
             Assert.Equal(1, inputs.GetDocInputIndex(b));
+            foreach (DocInput input in inputs) break;
             Assert.Equal(new[] { a, b }, inputs.Cast<DocInput>());
             Assert.True(inputs.RemoveDocInputObject(a));
             Assert.Same(b, inputs.GetDocInputAt(0));
+            Assert.True(inputs.RemoveDocInputObject(b));
+            Assert.Equal(0, inputs.Count());
 
             DocOutput output = outputs.AddDocOutput(OCREnum.OutputType.PDF, Path.Combine(folder, "out.pdf"));
             Assert.Null(outputs.AddDocOutput(OCREnum.OutputType.PDF, Path.Combine(folder, "missing", "out.pdf")));
@@ -60,6 +70,8 @@ namespace Envision.Tests
             Assert.Equal(0, outputs.getDocOutputIndex(output));
             Assert.True(output.IsOutputTypePDF);
             Assert.False(new DocOutput(Path.Combine(folder, "out.txt"), OCREnum.OutputType.TXT).IsOutputTypePDF);
+            Assert.True(outputs.RemoveDocOutputObject(output));
+            Assert.Equal(0, outputs.Count());
         }
 
         [Fact]
@@ -131,11 +143,42 @@ namespace Envision.Tests
             Assert.True(section.RemoveSpellingWord("Envision"));
             Assert.False(section.RemoveSpellingWord("Envision"));
             Assert.Equal(new[] { "Pelnemex" }, section.ToSpellingWordVector());
+            foreach (string word in section) break;
+            Assert.Equal(new[] { "Pelnemex" }, section.Cast<string>());
 
             OCRUserDictionary dictionary = new OCRUserDictionary();
             Assert.Equal(0, dictionary.AddUserDictionarySection(section));
             Assert.Equal(-1, dictionary.AddUserDictionarySection(null));
+            foreach (OCRUserDictionarySection each in dictionary) break;
             Assert.Same(section, dictionary.Cast<OCRUserDictionarySection>().Single());
+
+            Assert.True(section.RemoveSpellingWord("Pelnemex"));
+            Assert.Empty(section.ToSpellingWordVector());
+            Assert.True(dictionary.Remove(0));
+            Assert.Equal(0, dictionary.Count());
+        }
+
+        [Fact]
+        public void ZonesWriteOneCsvRecordPerZoneAndRemoveTheirLastZone()
+        {
+            string folder = TestFolder.Create();
+            Zones zones = new Zones();
+            Zone zone = zones.AddZoneViaParamsReturnsZone("Total, net", "12,50\r\n\"EUR\"", 1, 10, 20, 300, 40, "TEXT");
+            zone.ErrorStatus = OCREnum.ZoneErrorStatus.ZoneDataFound;
+            ZoneDataSettings settings = new ZoneDataSettings();
+            settings.Path = Path.Combine(folder, "zones.csv");
+            settings.OutputFormat = OCREnum.ZoneOutputFormat.CSV;
+            settings.CsvHeader = false;
+
+            zones.CreateZoneDataFile(settings);
+
+            string csv = File.ReadAllText(settings.Path);
+            Assert.StartsWith("\"Total, net\",1,10,20,300,40,", csv);
+            Assert.EndsWith(",\"12,50\r\n\"\"EUR\"\"\"\r\n", csv);
+            foreach (Zone each in zones) break;
+            Assert.Same(zone, zones.Cast<Zone>().Single());
+            Assert.True(zones.Remove(0));
+            Assert.Empty(zones.Cast<Zone>());
         }
     }
 }

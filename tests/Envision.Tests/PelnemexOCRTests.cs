@@ -103,6 +103,15 @@ namespace Envision.Tests
         }
 
         [Fact]
+        public void PageListsReplacementsAndIniValuesFollowTheirRules()
+        {
+            Assert.Equal(new[] { 1, 3, 5 }, OCRUtil.GetInstance.GetPageList("odd", 6));
+            Assert.Empty(OCRUtil.GetInstance.GetPageList("ODD", 0));
+            Assert.Equal("b-d-f", OCRUtil.GetInstance.ReplaceMultipleStrings("a-c-e", new[,] { { "a", "b" }, { "c", "d" }, { "e", "f" } }));
+            Assert.Equal("fallback", Envision.Wrappers.IniFileParser.getInstance.GetIniKeyValue(Path.Combine(TestFolder.Create(), "missing.ini"), "ZoneSettings", "ZoneName1", "fallback"));
+        }
+
+        [Fact]
         public void IsSearchableDocumentTellsTextFromImageOnlyPdfs()
         {
             string folder = TestFolder.Create();

@@ -173,8 +173,8 @@ namespace Envision.Wrappers
             int nSize = 0;
             try
             {
-                // If any argument fails this check, strBuffer is returned untouched, which is 1024
-                // spaces rather than defaultValue or an empty string.
+                // If any argument fails this check, defaultValue is returned, or an empty string
+                // when it is null.
                 if ((iniFilePath != null) && (iniFilePath.Length > 0) && (System.IO.File.Exists(iniFilePath) == true) && 
                         (category != null && category.Length > 0) && key != null && key.Length > 0) {
                     // When the key is missing, the API copies defaultValue into the buffer, so a
@@ -192,6 +192,10 @@ namespace Envision.Wrappers
                         // default, and both become an empty string.
                         strBuffer = System.String.Empty;
                     }
+                }
+                else
+                {
+                    strBuffer = defaultValue ?? System.String.Empty;
                 }
             }
             catch (Exception)
