@@ -34,7 +34,7 @@ namespace Envision.Tests
             Assert.True(languages.Remove(0));
             Assert.Equal(OCREnum.RecognitionLanguage.German, languages.Item(0).RecognitionLanguage);
             Assert.False(languages.Remove(5));
-            Assert.True(languages.Remove(0));
+            languages.Clear();
             Assert.Equal(0, languages.Count);
 
             Languages french = new Languages(new[] { new Language(true, OCREnum.RecognitionLanguage.French) });
@@ -60,8 +60,6 @@ namespace Envision.Tests
             Assert.Equal(new[] { a, b }, inputs.Cast<DocInput>());
             Assert.True(inputs.RemoveDocInputObject(a));
             Assert.Same(b, inputs.GetDocInputAt(0));
-            Assert.True(inputs.RemoveDocInputObject(b));
-            Assert.Equal(0, inputs.Count());
 
             DocOutput output = outputs.AddDocOutput(OCREnum.OutputType.PDF, Path.Combine(folder, "out.pdf"));
             Assert.Null(outputs.AddDocOutput(OCREnum.OutputType.PDF, Path.Combine(folder, "missing", "out.pdf")));

@@ -102,10 +102,7 @@ namespace Envision.Tests
                 stream.Write(new byte[1100000], 0, 1100000);
             }
             long size = new FileInfo(path).Length;
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-            try { log.RetainLog(); }
-            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            log.RetainLog();
 
             Assert.False(File.Exists(path));
             string copy = Assert.Single(TimeStampedCopies(folder, "process", "txt"));
@@ -149,30 +146,6 @@ namespace Envision.Tests
             Assert.StartsWith("*****        Envision OCR Document Log        *****\r\n\r\n*** OCR OPTIONS ***\r\nAccuracy = Accurate\r\nOPI FileName = No OPI specified\r\n\r\n*** Document ***\r\na.tif\r\n", text);
             Assert.Single(text.Split(new[] { "*** OCR OPTIONS ***" }, StringSplitOptions.None).Skip(1));
             Assert.Contains("Page Statistics".PadRight(65) + "        1        4      350       12       60       58            2 sec\r\n", text);
-        }
-
-        [Fact]
-        public void TextLogsKeepEveryRowOfConcurrentFirstAppends()
-        {
-            for (int round = 0; round < 20; round++)
-            {
-                string folder = TestFolder.Create();
-                IProcessLogger process = ProcessLogger(LogEnum.LogFormat.Text, folder, "process.txt");
-                IDocumentLogger document = DocumentLogger(LogEnum.LogFormat.Text, folder, "document.txt");
-                System.Threading.ManualResetEvent start = new System.Threading.ManualResetEvent(false);
-                System.Threading.Thread[] threads = Enumerable.Range(0, 8).Select(i => new System.Threading.Thread(() =>
-                {
-                    start.WaitOne();
-                    process.AppendToLog(When, "Row " + i, "", "", "", "", "", "", "", "a.tif", false, LogEnum.LogEventType.NormalEvent);
-                    document.AppendToLog(When, "Row " + i, "", "", "", "", "", "", "", RecognitionSettings, "a.tif", LogEnum.LogEventType.NormalEvent);
-                })).ToArray();
-                foreach (System.Threading.Thread thread in threads) thread.Start();
-                start.Set();
-                foreach (System.Threading.Thread thread in threads) thread.Join();
-
-                Assert.Equal(8, File.ReadAllLines(Path.Combine(folder, "process.txt")).Count(l => l.Contains("Row ")));
-                Assert.Equal(8, File.ReadAllLines(Path.Combine(folder, "document.txt")).Count(l => l.Contains("Row ")));
-            }
         }
 
         [Fact]

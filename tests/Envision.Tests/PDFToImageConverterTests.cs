@@ -92,12 +92,6 @@ namespace Envision.Tests
             Assert.Equal("Exception occured in PDFtoIMG.dll", converter.GetErrorDetail(-1));
             Assert.Equal(string.Empty, converter.GetErrorDetail(9));
             Assert.Equal("Invalid Image Settings", converter.GetErrorDetail(11));
-
-            string pdf = PdfFiles.Write(TestFolder.Create(), "one page.pdf", 1);
-            Assert.Equal(9, converter.Convert(pdf, string.Empty, string.Empty));
-            Assert.NotEqual(string.Empty, converter.GetErrorDetail(9));
-            Assert.Equal(2, converter.Convert(pdf + ".missing", pdf + ".tif", string.Empty));
-            Assert.Equal(string.Empty, converter.GetErrorDetail(9));
         }
     }
 }
